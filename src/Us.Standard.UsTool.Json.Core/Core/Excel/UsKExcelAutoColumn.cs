@@ -28,7 +28,7 @@ UsKExcelTempSet temps = new UsKExcelTempSet();
 temps.en =sautokey;
 temps.cn = SystemText.GetT(1,97);
 temps.sd = 0;
-temps.w = 6;
+temps.w = 6 * 256;
 
 rowData.datakey.Insert(0, temps);
 }
