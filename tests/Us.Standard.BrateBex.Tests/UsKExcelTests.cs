@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -46,7 +45,7 @@ public class UsKExcelTests
         Assert.Equal(path, write.msg);
 
         DataTable table = UsKExcelRead.UsReadExcelToDataTableV2(path, "Data", true, true);
-        Assert.Equal(new[] { "序号", "名称", "数量", "单价", "日期" }, Array.ConvertAll(table.Columns.Cast<DataColumn>().ToArray(), c => c.ColumnName));
+        Assert.Equal(new[] { "序号", "名称", "数量", "单价", "日期" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         Assert.Equal(new object[] { "1", "苹果", "3", "2.5", "2026-12-11 09:30:15" }, table.Rows[0].ItemArray);
         Assert.Equal(new object[] { "2", "梨", "12", "0.75", "2026-01-02 00:00:00" }, table.Rows[1].ItemArray);
 
@@ -104,7 +103,7 @@ public class UsKExcelTests
         DataSet ds = UsKExcelRead.UsReadExcelToDataSetV2(path, "Data", true, true);
         Assert.Equal(2, ds.Tables.Count);
         Assert.Equal("苹果", ds.Tables["Data"].Rows[0]["名称"]);
-        Assert.Equal(new[] { "key", "Column1", "value" }, Array.ConvertAll(ds.Tables["Info"].Columns.Cast<DataColumn>().ToArray(), c => c.ColumnName));
+        Assert.Equal(new[] { "key", "Column1", "value" }, ds.Tables["Info"].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
     }
 
     [Fact]
