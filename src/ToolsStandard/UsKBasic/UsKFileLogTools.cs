@@ -25,9 +25,10 @@ namespace Us.Standard.BrateBex
         /// </summary>
         public static void AddLog(string module, Exception ex, LogType type, string remark = "")
         {
-            string filePath = UsKMapPath.UsPath("~/log/" + UsKDateTools.Now().ToString("yyyyMMdd") + ".log");
+            DateTime now = UsKDateTools.Now();
+            string filePath = UsKMapPath.UsPath("~/log/" + now.ToString("yyyyMMdd") + ".log");
             UsFile.UsKDirTools.UsKDirCheck_FilePath(filePath, true);
-            File.AppendAllText(filePath, string.Join("\t", UsKDateTools.Now().ToString("yyyy-MM-dd HH:mm:ss"),
+            File.AppendAllText(filePath, string.Join("\t", now.ToString("yyyy-MM-dd HH:mm:ss"),
                 type, module, ex.Message, remark) + Environment.NewLine);
         }
     }
