@@ -89,21 +89,28 @@ public class UsKExcelTests
         string path = Path.Combine(dir, "report.xlsx");
         using (XSSFWorkbook template = new XSSFWorkbook())
         {
-            template.CreateSheet("Data");
+            template.CreateSheet("Data").CreateRow(9).CreateCell(0).SetCellValue("note");
             IRow row = template.CreateSheet("Info").CreateRow(0);
             row.CreateCell(0).SetCellValue("key");
             row.CreateCell(2).SetCellValue("value");
+            template.CreateSheet("Empty");
             using FileStream fs = File.Create(path + "[e].xlsx");
             template.Write(fs, false);
         }
 
         UsKExcelSet set = Set(path);
+        set.sExcelWidthKey = null;
         Assert.Equal(0, new UsKExcelWrite().UsDataTableToExcel_In(ref set).result);
 
         DataSet ds = UsKExcelRead.UsReadExcelToDataSetV2(path, "Data", true, true);
-        Assert.Equal(2, ds.Tables.Count);
+        Assert.Equal(new[] { "Data", "Info", "Empty" }, ds.Tables.Cast<DataTable>().Select(t => t.TableName));
         Assert.Equal("苹果", ds.Tables["Data"].Rows[0]["名称"]);
         Assert.Equal(new[] { "key", "Column1", "value" }, ds.Tables["Info"].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+
+        set = Set(path);
+        set.sSheet = "New";
+        Assert.Equal(0, new UsKExcelWrite().UsDataTableToExcel_In(ref set).result);
+        Assert.Equal("苹果", UsKExcelRead.UsReadExcelToDataTableV2(path, "New", true, true).Rows[0]["名称"]);
     }
 
     [Fact]
@@ -115,10 +122,13 @@ public class UsKExcelTests
             IRow head = book.CreateSheet("A").CreateRow(0);
             head.CreateCell(0).SetCellValue("id");
             head.CreateCell(2).SetCellValue("name");
+            head.CreateCell(3).SetCellValue("id");
             IRow row = book.GetSheet("A").CreateRow(1);
             row.CreateCell(0).SetCellValue(7);
             row.CreateCell(2).SetCellValue("x");
+            row.CreateCell(4).SetCellValue("y");
             book.CreateSheet("B").CreateRow(0).CreateCell(0).SetCellValue("only");
+            book.CreateSheet("C");
             using FileStream fs = File.Create(path);
             book.Write(fs);
         }
@@ -126,12 +136,14 @@ public class UsKExcelTests
         KAPIResult one = UsKExcelRead.UsReadExcelToDataTable(path, "A", false, true);
         Assert.Equal(0, one.result);
         DataTable table = (DataTable)one.data;
-        Assert.Equal("Column1", table.Columns[1].ColumnName);
-        Assert.Equal(new object[] { "7", "", "x" }, table.Rows[0].ItemArray);
+        Assert.Equal(new[] { "id", "Column1", "name", "Column3", "Column4" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+        Assert.Equal(new object[] { "7", "", "x", "", "y" }, table.Rows[0].ItemArray);
+        Assert.Equal(0, UsKExcelRead.UsReadExcelToDataTable(path, "C", true, true).result);
 
         DataSet ds = UsKExcelRead.UsReadExcelToDataSetV2(path, "A", true, true);
-        Assert.Equal(new[] { "A", "B" }, ds.Tables.Cast<DataTable>().Select(t => t.TableName));
+        Assert.Equal(new[] { "A", "B", "C" }, ds.Tables.Cast<DataTable>().Select(t => t.TableName));
         Assert.Equal(DBNull.Value, ds.Tables["A"].Rows[0][1]);
+        Assert.Equal("y", ds.Tables["A"].Rows[0]["Column4"]);
     }
 
     [Fact]

@@ -53,7 +53,7 @@ namespace Us.Standard.BrateBex
                 for (int rowNum = 1; rowNum <= ffSheet.LastRowNum; rowNum++)
                 {
                     IRow currentRow = ffSheet.GetRow(rowNum);
-                    ICell currentCell = currentRow.GetCell(columnNum);
+                    ICell currentCell = currentRow?.GetCell(columnNum);
 
                     string str = "";
                     if (currentCell != null)

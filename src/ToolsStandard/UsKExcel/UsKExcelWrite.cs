@@ -83,7 +83,7 @@ namespace Us.Standard.BrateBex
                 {
                     FileStream fileStream = new FileStream(extPath, FileMode.Open, FileAccess.ReadWrite);
                     XSSFWorkbook = new XSSFWorkbook(fileStream, false);
-                    sheet1 = XSSFWorkbook.GetSheet(uExcel.sSheet);
+                    sheet1 = XSSFWorkbook.GetSheet(uExcel.sSheet) ?? XSSFWorkbook.CreateSheet(uExcel.sSheet);
                     isEditor = true;
                 }
                 else

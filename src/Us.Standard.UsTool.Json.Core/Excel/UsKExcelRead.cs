@@ -92,11 +92,10 @@ var rows = sheet.GetRowEnumerator();
 table.TableName = sheetName;
 
 //表头
-rows.MoveNext();
-IRow row = (IRow)rows.Current;
-for (int i = 0; i < row.LastCellNum; i++)
+IRow row = rows.MoveNext() ? (IRow)rows.Current : null;
+for (int i = 0; row != null && i < row.LastCellNum; i++)
 {
-if (row.GetCell(i) != null)
+if (row.GetCell(i) != null && !table.Columns.Contains(row.GetCell(i).ToString()))
 {
 table.Columns.Add(row.GetCell(i).ToString());
 }
@@ -115,6 +114,10 @@ DataRow data = table.NewRow();
 for (int i = 0; i < row.LastCellNum; i++)
 {
 ICell cell = row.GetCell(i);
+if (i >= table.Columns.Count)
+{
+table.Columns.Add(SystemText.GetT(-219, 130) + i.ToString());
+}
 if (cell == null)
 {
 data[i] = isNull ? null : SystemText.GetT(101, 0);
@@ -238,11 +241,10 @@ var rows = sheet.GetRowEnumerator();
 DataTable table = new DataTable();
 table.TableName = workbook.GetSheetName(snum);
 //表头
-rows.MoveNext();
-IRow row = (IRow)rows.Current;
-for (int i = 0; i < row.LastCellNum; i++)
+IRow row = rows.MoveNext() ? (IRow)rows.Current : null;
+for (int i = 0; row != null && i < row.LastCellNum; i++)
 {
-if (row.GetCell(i) != null)
+if (row.GetCell(i) != null && !table.Columns.Contains(row.GetCell(i).ToString()))
 {
 table.Columns.Add(row.GetCell(i).ToString());
 }
@@ -261,6 +263,10 @@ DataRow data = table.NewRow();
 for (int i = 0; i < row.LastCellNum; i++)
 {
 ICell cell = row.GetCell(i);
+if (i >= table.Columns.Count)
+{
+table.Columns.Add(SystemText.GetT(810, 135) + i.ToString());
+}
 if (cell == null)
 {
 data[i] = isNull ? null : SystemText.GetT(101, 0);
