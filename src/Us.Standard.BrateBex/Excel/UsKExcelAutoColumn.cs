@@ -94,7 +94,7 @@ if (string.IsNullOrEmpty(sExcelTitleKey))
         }
         else
         {
-            temps.w = 3072;
+            temps.w = 12 * 256;
         }
 
         templist.Add(temps);

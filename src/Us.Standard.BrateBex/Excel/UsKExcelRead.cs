@@ -13,15 +13,12 @@ private static string sModuleName = K_I18N_StandardTools.I18N().standard.ExcelRe
 public static KAPIResult UsReadExcelToDataTable(string _filepath, string _sheetname = "Sheet1",
             bool isnull = true, bool isphysics = false)
 {
-KAPIResult S = new KAPIResult();
-S.result = 0;
-
 if (!isphysics)
 {
 _filepath = UsKMapPath.UsPath(_filepath);
 }
 
-S = Excel_UsReadExcelToDataTable(_filepath, _sheetname, isnull);
+KAPIResult S = Excel_UsReadExcelToDataTable(_filepath, _sheetname, isnull);
 
 return S;
 }
@@ -29,10 +26,7 @@ return S;
 public static DataTable UsReadExcelToDataTableV2(string _filepath, string _sheetname = "Sheet1",
            bool isnull = true,bool isphysics=false)
 {
-KAPIResult S = new KAPIResult();
-S.result = 0;
-
-S = UsReadExcelToDataTable(_filepath, _sheetname, isnull,isphysics);
+KAPIResult S = UsReadExcelToDataTable(_filepath, _sheetname, isnull,isphysics);
 
 System.Data.DataTable dt = new System.Data.DataTable();
 
@@ -150,7 +144,7 @@ ret.data = table;
 catch (Exception e)
 {
 ret.result = -2;
-ret.msg = e.Message.ToString();
+ret.msg = e.Message;
 ret.data = e;
 
 UsKFileLogTools.AddLog(sModuleName + System.Reflection.MethodBase.GetCurrentMethod().Name, e, LogType.Function);
@@ -161,15 +155,12 @@ return ret;
 public static KAPIResult UsReadExcelToDataSet(string _filepath, string _sheetname = "Sheet1",
            bool isnull = true, bool isphysics = false)
 {
-KAPIResult S = new KAPIResult();
-S.result = 0;
-
 if (!isphysics)
 {
 _filepath = UsKMapPath.UsPath(_filepath);
 }
 
-S = Excel_UsReadExcelToDataSet(_filepath, _sheetname, isnull);
+KAPIResult S = Excel_UsReadExcelToDataSet(_filepath, _sheetname, isnull);
 
 return S;
 }
@@ -177,10 +168,7 @@ return S;
 public static DataSet UsReadExcelToDataSetV2(string _filepath, string _sheetname = "Sheet1",
            bool isnull = true,bool isphysics=false)
 {
-KAPIResult S = new KAPIResult();
-S.result = 0;
-
-S = UsReadExcelToDataSet(_filepath, _sheetname, isnull,isphysics);
+KAPIResult S = UsReadExcelToDataSet(_filepath, _sheetname, isnull,isphysics);
 
 System.Data.DataSet dt = new System.Data.DataSet();
 
@@ -300,7 +288,7 @@ ret.data = dataSet;
 catch (Exception e)
 {
 ret.result = -2;
-ret.msg = e.Message.ToString();
+ret.msg = e.Message;
 ret.data = e;
 
 UsKFileLogTools.AddLog(sModuleName + System.Reflection.MethodBase.GetCurrentMethod().Name, e, LogType.Function);

@@ -42,17 +42,17 @@ namespace Us.Standard.BrateBex
         /// <summary>
         /// Set the Excel columns to automatically adapt to the width of the table content
         /// </summary>
-        /// <param name="ffSheet"></param>
+        /// <param name="sheet"></param>
         /// <param name="iWidth"></param>
-        public static void UsAutoWidth(ISheet ffSheet, int iWidth)
+        public static void UsAutoWidth(ISheet sheet, int iWidth)
         {
             for (int columnNum = 0; columnNum <= iWidth; columnNum++)
             {
                 //(获取整个工作表的列宽,返回结果是字节)/256 = 长度
-                int columnWidth = (int)(ffSheet.GetColumnWidth(columnNum) / 256d);
-                for (int rowNum = 1; rowNum <= ffSheet.LastRowNum; rowNum++)
+                int columnWidth = (int)(sheet.GetColumnWidth(columnNum) / 256d);
+                for (int rowNum = 1; rowNum <= sheet.LastRowNum; rowNum++)
                 {
-                    IRow currentRow = ffSheet.GetRow(rowNum);
+                    IRow currentRow = sheet.GetRow(rowNum);
                     ICell currentCell = currentRow?.GetCell(columnNum);
 
                     string str = "";
@@ -77,7 +77,7 @@ namespace Us.Standard.BrateBex
                 {
                     columnWidth = 10;
                 }
-                ffSheet.SetColumnWidth(columnNum, columnWidth * 256);
+                sheet.SetColumnWidth(columnNum, columnWidth * 256);
             }
         }
         /// <summary>
@@ -97,7 +97,7 @@ namespace Us.Standard.BrateBex
             bool bv = true;
             for (int i = 0; i < str.Length; i++)
             {
-                if (!string.Concat("0 1 2 3 4 5 6 7 8 9").IndexOf(str.Substring(i, 1)).Equals(-1))
+                if (!"0 1 2 3 4 5 6 7 8 9".IndexOf(str.Substring(i, 1)).Equals(-1))
                 {
 
                 }
@@ -119,7 +119,7 @@ namespace Us.Standard.BrateBex
             bv = true;
             for (int i = 0; i < str.Length; i++)
             {
-                if (!string.Concat(" 1 2 3 4 5 6 7 8 9 . 0 ").IndexOf(str.Substring(i, 1)).Equals(-1))
+                if (!" 1 2 3 4 5 6 7 8 9 . 0 ".IndexOf(str.Substring(i, 1)).Equals(-1))
                 {
 
                 }

@@ -24,13 +24,9 @@ namespace Us.Standard.BrateBex
         /// DataTabled is exported as Excel
         /// </summary>
         /// <param name="uExcel"></param>
-        /// <param name="EMtyle"></param>
-        public KAPIResult UsDataTableToExcel_In(ref UsKExcelSet uExcel, UsKExcelExportStyle EMtyle = UsKExcelExportStyle.Default)
+        /// <param name="style"></param>
+        public KAPIResult UsDataTableToExcel_In(ref UsKExcelSet uExcel, UsKExcelExportStyle style = UsKExcelExportStyle.Default)
         {
-            KAPIResult aPIResult = new KAPIResult();
-            aPIResult.result = 0;
-
-            KAPIResult result = aPIResult;
             //设置sheet名字为时间
             if (string.IsNullOrEmpty(uExcel.sSheet))
             {
@@ -53,7 +49,7 @@ namespace Us.Standard.BrateBex
             //创建存放路径
             UsKDirTools.UsKDirCheck_FilePath(filepath, true);
 
-            result = ExtExcel_Out(ref uExcel, filepath, EMtyle);
+            KAPIResult result = ExtExcel_Out(ref uExcel, filepath, style);
 
             return result;
         }
@@ -62,13 +58,12 @@ namespace Us.Standard.BrateBex
         /// </summary>
         /// <param name="uExcel"></param>
         /// <param name="sSavePath"></param>
-        /// <param name="Entity"></param>
+        /// <param name="style"></param>
         /// <returns></returns>
-        private KAPIResult ExtExcel_Out(ref UsKExcelSet uExcel, string sSavePath, UsKExcelExportStyle Entity = UsKExcelExportStyle.Default)
+        private KAPIResult ExtExcel_Out(ref UsKExcelSet uExcel, string sSavePath, UsKExcelExportStyle style = UsKExcelExportStyle.Default)
         {
-            var aPIResult = new KAPIResult();
-            aPIResult.result = 0;
-            var t = aPIResult;
+            var result = new KAPIResult();
+            result.result = 0;
             try
             {
                 //获取数据集
@@ -78,7 +73,7 @@ namespace Us.Standard.BrateBex
                 ISheet sheet1;
                 bool isEditor = false;
                 //判断是否存在Excel表
-                string extPath = UsKMapPath.UsPath(sSavePath + ("[e]" + UsKExcelPath.ExcelExt));
+                string extPath = UsKMapPath.UsPath(sSavePath + "[e]" + UsKExcelPath.ExcelExt);
                 if (File.Exists(extPath))
                 {
                     FileStream fileStream = new FileStream(extPath, FileMode.Open, FileAccess.ReadWrite);
@@ -92,14 +87,14 @@ namespace Us.Standard.BrateBex
                     sheet1 = XSSFWorkbook.CreateSheet(uExcel.sSheet);
                 }
                 //颜色栈
-                var styleData = UsKExcelStyle.UsKGetDefaultStyle(ref XSSFWorkbook, Entity);
+                var styleData = UsKExcelStyle.UsKGetDefaultStyle(ref XSSFWorkbook, style);
                 sheet1.PrintSetup.Landscape = uExcel.Landscape;
                 if (!isEditor)
                 {
                     UsKExcelTools.UsSetPagePrint(ref sheet1, uExcel);
                 }
 
-                int arr_excelkey = uExcel.sExcelTitleKey.Split(",".ToCharArray()).Length;
+                int iTitleKeyCount = uExcel.sExcelTitleKey.Split(",".ToCharArray()).Length;
                 if (!string.IsNullOrEmpty(uExcel.sTitle))
                 {
                     iStartRow++;
@@ -107,7 +102,7 @@ namespace Us.Standard.BrateBex
                     sheet1.GetRow(iStartRow).Height = styleData.CellStyleTitle.Height;
                     sheet1.GetRow(iStartRow).CreateCell(0).SetCellValue(uExcel.sTitle);
                     sheet1.GetRow(iStartRow).GetCell(0).CellStyle = styleData.CellStyleTitle.CellStyle;
-                    UsKExcelTools.RenleLixSetCellMerge(sheet1, iStartRow, iStartRow, 0, arr_excelkey - 1);
+                    UsKExcelTools.RenleLixSetCellMerge(sheet1, iStartRow, iStartRow, 0, iTitleKeyCount - 1);
                 }
 
                 if (!string.IsNullOrEmpty(uExcel.sTitleSub))
@@ -117,7 +112,7 @@ namespace Us.Standard.BrateBex
                     sheet1.GetRow(iStartRow).Height = styleData.CellStyleTitleChild.Height;
                     sheet1.GetRow(iStartRow).CreateCell(0).SetCellValue(uExcel.sTitleSub);
                     sheet1.GetRow(iStartRow).GetCell(0).CellStyle = styleData.CellStyleTitleChild.CellStyle;
-                    UsKExcelTools.RenleLixSetCellMerge(sheet1, iStartRow, iStartRow, 0, arr_excelkey - 1);
+                    UsKExcelTools.RenleLixSetCellMerge(sheet1, iStartRow, iStartRow, 0, iTitleKeyCount - 1);
                 }
                 //获取数据表的键值列表
                 UsKExcelTitleRowData excelModel = UsKExcelAutoColumn.UsGetExcelKeyList(uExcel.sExcelTitleKey, uExcel.sExcelValueKey, uExcel.sExcelWidthKey);
@@ -143,7 +138,6 @@ namespace Us.Standard.BrateBex
                     }
                 }
 
-                int iRows = dtSource.Rows.Count;
                 var iCols = dtSource.Columns.Count;
                 //拼接数据值
                 if (excelModel.havedata)
@@ -189,7 +183,7 @@ namespace Us.Standard.BrateBex
                     sheet1.GetRow(iStartRow).Height = styleData.CellStyleFoot.Height;
                     sheet1.GetRow(iStartRow).CreateCell(0).SetCellValue(uExcel.sFootInfo);
                     sheet1.GetRow(iStartRow).GetCell(0).CellStyle = styleData.CellStyleFoot.CellStyle;
-                    UsKExcelTools.RenleLixSetCellMerge(sheet1, iStartRow, iStartRow, 0, arr_excelkey - 1);
+                    UsKExcelTools.RenleLixSetCellMerge(sheet1, iStartRow, iStartRow, 0, iTitleKeyCount - 1);
                 }
 
                 if (string.IsNullOrEmpty(uExcel.sExcelWidthKey))
@@ -202,17 +196,17 @@ namespace Us.Standard.BrateBex
                 FileStream fs = File.Create(sSavePath);
                 XSSFWorkbook.Write(fs, false);
                 fs.Close();
-                t.result = 0;
-                t.msg = uExcel.sSavePath;
+                result.result = 0;
+                result.msg = uExcel.sSavePath;
             }
             catch (Exception ex)
             {
-                t.result = -1;
-                t.msg = ex.Message.ToString();
-                t.data = ex;
+                result.result = -1;
+                result.msg = ex.Message;
+                result.data = ex;
                 UsKFileLogTools.AddLog(sModuleName + MethodBase.GetCurrentMethod().Name, ex, LogType.Error, "");
             }
-            return t;
+            return result;
         }
     }
 }
